@@ -1,0 +1,21 @@
+#region Usings
+
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+using System.Collections.Generic;
+using NmeaParser.Nmea.Gps;
+
+
+#endregion
+
+namespace NmeaParser {
+	/// <summary>
+	/// Implemented by messages split over several parts; MessageNumber places this part among
+	/// TotalMessages.
+	/// </summary>
+	internal interface IMultiPartMessage : System.Collections.IEnumerable
+	{
+		int TotalMessages { get; }
+		int MessageNumber { get; }
+	}
+}
