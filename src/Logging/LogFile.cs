@@ -21,7 +21,7 @@ namespace Logging
         private const int MAX_NUMBER_LINES = 150; /// Indicates the maximum number of debug 'lines' each test can have
         private readonly string directory_path; /// The directory path of the debug file created
         private readonly string file_name; /// The file name of the debug file created
-        private readonly string fullFileName; /// FileName = directory_path + "\\" + file_name
+        private readonly string fullFileName; /// FileName = Path.Combine(directory_path, file_name)
 
         /// <summary>
         /// The handle is static and auto-reset, so it lets one writer at a time into any LogFile in
@@ -44,20 +44,12 @@ namespace Logging
 
             directory_path = logPath; /// Copy incoming argument into member variable
             file_name = logName;
-            // The path is joined with a backslash, so logPath must not already end with one.
-            fullFileName = directory_path + "\\" + logName;             /// Saves the path , name, and file_name
+            fullFileName = Path.Combine(directory_path, logName);             /// Saves the path , name, and file_name
 
 
             /// Checks to make sure the directory exists, and if not will create one. 
-            if (Directory.Exists(directory_path))           //Ensure the directory we want to log to exists
+            if (!Directory.Exists(directory_path))           //Ensure the directory we want to log to exists
             {
-                Directory.GetAccessControl(directory_path);
-            }
-            else
-            {
-                // If the directory is missing, its parent must exist, or GetParent may return
-                // null.
-                Directory.GetAccessControl(Directory.GetParent(directory_path).FullName);
                 Directory.CreateDirectory(directory_path);
             }
 
