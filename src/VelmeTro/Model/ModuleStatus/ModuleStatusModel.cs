@@ -17,6 +17,7 @@ namespace VelmeTro.Model.ModuleStatus
         private string serialNo;
         private SimCardStatus simCardStatus;
         private NetworkStatus networkStatus;
+        private NetworkTech networkTech;
         private readonly Communication.ICommunicationModel communicationModel;
 
 
@@ -69,7 +70,21 @@ namespace VelmeTro.Model.ModuleStatus
         }
 
 
-        public NetworkTech NetworkTech { get; private set; }
+        public NetworkTech NetworkTech
+        {
+            get => networkTech;
+
+            private set
+            {
+                // A change of technology alone (e.g. LTE-M to NB-IoT while registered) is a network
+                // change too, and the view shows both.
+                if (value != networkTech)
+                {
+                    networkTech = value;
+                    EventHelper.InvokeEventsInThread(NetworkStatusChanged, this, EventArgs.Empty);
+                }
+            }
+        }
 
 
 

@@ -1,0 +1,11 @@
+namespace VelmeTro.Model.ModuleStatus
+{
+    public enum NetworkStatus
+    {
+        NotAvailable,
+        NotRegistered,
+        Searching,
+        Registered,
+        Unsupported
+    }
+}

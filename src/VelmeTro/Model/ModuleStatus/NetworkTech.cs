@@ -1,0 +1,10 @@
+namespace VelmeTro.Model.ModuleStatus
+{
+    public enum NetworkTech
+    {
+        NotAvailable,
+        NB_IOT,
+        LTE_M,
+        NotSupported
+    }
+}

@@ -1,0 +1,9 @@
+namespace VelmeTro.Model.ModuleStatus
+{
+    public enum SimCardStatus
+    {
+        NotInserted,
+        Ready,
+        Locked
+    }
+}
