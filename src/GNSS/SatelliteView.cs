@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using NmeaParser.Nmea;
+
+namespace GNSS
+{
+    public partial class SatelliteView : UserControl, ISatelliteView
+    {
+        public SatelliteView()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Called from timer threads; marshalled to the UI thread once the control has a handle.
+        /// </summary>
+        public void ShowSatellites(List<SatelliteVehicle> satellites, int[] usedSatellites)
+        {
+            if (this.dataGridViewSatellites.InvokeRequired)
+            {
+                this.dataGridViewSatellites.Invoke(new Action(() => this.ShowSatellites(satellites, usedSatellites)));
+                return;
+            }
+
+            this.dataGridViewSatellites.Rows.Clear();
+            foreach (var sv in satellites)
+            {
+                bool used = Array.IndexOf(usedSatellites, sv.PRN) >= 0;
+                this.dataGridViewSatellites.Rows.Add(sv.PRN, sv.System.ToString(), sv.Elevation, sv.Azimuth, sv.SignalToNoiseRatio, used);
+            }
+        }
+    }
+}
