@@ -9,7 +9,6 @@ using System.Text.Json;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using VelmeTro.Model.CloudSettings;
-using VelmeTro.Properties;
 
 namespace VelmeTro.Views.CloudSettings
 {
@@ -256,7 +255,7 @@ namespace VelmeTro.Views.CloudSettings
             {
                 // The path comes from the text box at the moment of reading, so it has to be set
                 // before this call, as AddJSONFileName does.
-                string jsonContent = await File.ReadAllTextAsync(tb_JsonPath.Text);
+                string jsonContent = File.ReadAllText(tb_JsonPath.Text);
 
                 // Deserialize the JSON into  object
                 CloudSettingsModel.SupportedCloudType jsonObject = JsonSerializer.Deserialize<CloudSettingsModel.SupportedCloudType>(jsonContent);

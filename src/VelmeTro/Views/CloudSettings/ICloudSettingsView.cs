@@ -1,3 +1,4 @@
+using System;
 using VelmeTro.Model.CloudSettings;
 
 namespace VelmeTro.Views.CloudSettings

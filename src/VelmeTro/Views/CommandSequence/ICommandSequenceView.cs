@@ -1,0 +1,7 @@
+namespace VelmeTro.Views.CommandSequence
+{
+    public interface ICommandSequenceView
+    {
+        void ShowView(bool show);
+    }
+}

@@ -1,0 +1,7 @@
+namespace VelmeTro.Views.Qualification
+{
+    public interface IQualificationView
+    {
+        int SelectedModule { get; set; }
+    }
+}
