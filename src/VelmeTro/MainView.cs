@@ -1,6 +1,5 @@
 using GNSS;
 using VelmeTro.Views;
-using VelmeTro.Views.CommandDescription;
 using VelmeTro.Views.CommandSelection;
 using VelmeTro.Views.CommandSequence;
 using VelmeTro.Views.ModuleStatus;

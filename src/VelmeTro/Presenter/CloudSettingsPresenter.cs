@@ -1,3 +1,5 @@
+using System;
+using System.Threading.Tasks;
 using VelmeTro.Model.CloudSettings;
 using VelmeTro.Views.CloudSettings;
 
