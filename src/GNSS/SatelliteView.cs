@@ -27,7 +27,9 @@ namespace GNSS
             foreach (var sv in satellites)
             {
                 bool used = Array.IndexOf(usedSatellites, sv.PRN) >= 0;
-                this.dataGridViewSatellites.Rows.Add(sv.PRN, sv.System.ToString(), sv.Elevation, sv.Azimuth, sv.SignalToNoiseRatio, used);
+                // A satellite that is not tracked has no SNR (-1): its cell stays empty.
+                object snr = sv.SignalToNoiseRatio < 0 ? string.Empty : (object)sv.SignalToNoiseRatio;
+                this.dataGridViewSatellites.Rows.Add(sv.PRN, sv.System.ToString(), sv.Elevation, sv.Azimuth, snr, used);
             }
         }
     }
