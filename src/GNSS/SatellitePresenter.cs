@@ -6,7 +6,7 @@ namespace GNSS
     /// <summary>
     /// Shows the satellites in view of the navigation model, refreshed once a second.
     /// </summary>
-    internal class SatellitePresenter : IDisposable
+    internal class SatellitePresenter
     {
         private static readonly int intervalInMs = 1000;
 
@@ -14,7 +14,7 @@ namespace GNSS
 
         private readonly INavigationModel navigationModel;
 
-        private Timer updateTimer;
+        private readonly Timer updateTimer;
 
         public SatellitePresenter(ISatelliteView satView, INavigationModel navigationModel)
         {
@@ -32,28 +32,5 @@ namespace GNSS
         {
             this.satView.ShowSatellites(this.navigationModel.SatellitesInView, this.navigationModel.UsedSatellites);
         }
-
-        #region IDisposable Support
-        private bool disposedValue = false;
-
-        protected virtual void Dispose(bool disposing)
-        {
-            if (!this.disposedValue)
-            {
-                if (disposing)
-                {
-                    this.updateTimer?.Dispose();
-                    this.updateTimer = null;
-                }
-                this.disposedValue = true;
-            }
-        }
-
-        public void Dispose()
-        {
-            this.Dispose(true);
-            GC.SuppressFinalize(this);
-        }
-        #endregion
     }
 }
