@@ -338,8 +338,8 @@ namespace Communication
             // A timeout raises a failed ResponseReceived with no reply text, but it does not set
             // the request gate.
             ResponseReceivedEventArgs result = new ResponseReceivedEventArgs() { ReponseReceivedSuccess = false };
-            EventHelper.InvokeEventsInThread(ResponseReceived, this, result);
             waitForResponse = false;
+            EventHelper.InvokeEventsInThread(ResponseReceived, this, result);
         }
 
         /// <summary>
@@ -431,10 +431,10 @@ namespace Communication
                                                 AtCmdString = msg,
                                                 ReponseReceivedSuccess = true
                                             };
+                                            waitForResponse = false;
                                             MessageReceived?.Invoke(this, responseanswer);
                                             EventHelper.InvokeEventsInThread(ResponseReceived, this, responseanswer);
                                             rxString.Clear();
-                                            waitForResponse = false;
                                         }
                                         else if (endOfString.EndsWith("Error\r", StringComparison.CurrentCultureIgnoreCase))
                                         {
@@ -445,13 +445,13 @@ namespace Communication
                                                 AtCmdString = msg,
                                                 ReponseReceivedSuccess = false
                                             };
+                                            waitForResponse = false;
                                             MessageReceived?.Invoke(this, responseanswer);
                                             // This raises ResponseReceived directly on the Rx
                                             // thread, unlike the OK branch, which goes through
                                             // EventHelper.
                                             ResponseReceived?.Invoke(this, responseanswer);
                                             rxString.Clear();
-                                            waitForResponse = false;
                                         }
                                     }
                                     else
