@@ -409,8 +409,8 @@ namespace VelmeTro.Model.ModuleStatus
             {
                 var array = e.AtCmdString.Split('\r');
                 // With the startup banner, the first line contains "Ready" and the serial is at
-                // index 3. For example, "Ready\r\n\r\n123\r" splits to "Ready", "\n", "\n123", "",
-                // and trimming index 3 gives the serial.
+                // index 3. For example, "Ready\rAT+GSN=1\r\r123\r\rOK\r" (the reply keeps its CRs, not
+                // its LFs) splits to "Ready", "AT+GSN=1", "", "123", ..., and index 3 is the serial.
                 if (array[0].Contains("Ready"))
                 {
                     // if the 30+ second startup message is being displayed, the response to the
