@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using NmeaParser.Nmea;
+using VelmeTro;
 
 namespace GNSS
 {
@@ -13,16 +14,15 @@ namespace GNSS
         }
 
         /// <summary>
-        /// Called from timer threads; marshalled to the UI thread once the control has a handle.
+        /// Called from timer threads; runs on the UI thread through FormControl.
         /// </summary>
         public void ShowSatellites(List<SatelliteVehicle> satellites, int[] usedSatellites)
         {
-            if (this.dataGridViewSatellites.InvokeRequired)
-            {
-                this.dataGridViewSatellites.Invoke(new Action(() => this.ShowSatellites(satellites, usedSatellites)));
-                return;
-            }
+            FormControl.Run(this.dataGridViewSatellites, () => this.FillGrid(satellites, usedSatellites));
+        }
 
+        private void FillGrid(List<SatelliteVehicle> satellites, int[] usedSatellites)
+        {
             this.dataGridViewSatellites.Rows.Clear();
             foreach (var sv in satellites)
             {

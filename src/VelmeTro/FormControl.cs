@@ -18,23 +18,25 @@ namespace VelmeTro
         /// </summary>
         public const KnownColor DefaultTextColor = KnownColor.WindowText;
 
-        private static void Run(Control control, Action action)
+        /// <summary>
+        /// Runs the action on the thread that owns the control's form. A control on a tab page that
+        /// was never shown has no handle yet, so its form decides.
+        /// </summary>
+        internal static void Run(Control control, Action action)
         {
-            if (control.InvokeRequired)
-            {
-                control.Invoke(action);
-            }
-            else
+            Run<object>(control, () =>
             {
                 action();
-            }
+                return null;
+            });
         }
 
         private static T Run<T>(Control control, Func<T> function)
         {
-            if (control.InvokeRequired)
+            Control owner = control.IsHandleCreated ? control : (control.TopLevelControl ?? control);
+            if (owner.InvokeRequired)
             {
-                return (T)control.Invoke(function);
+                return (T)owner.Invoke(function);
             }
             return function();
         }
