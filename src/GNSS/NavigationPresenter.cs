@@ -339,7 +339,7 @@ namespace GNSS
 
 						// Process.Start on a URL opens it with the default browser registered in
 						// the shell.
-						Process.Start(sb.ToString());
+						VelmeTro.Desktop.Open(sb.ToString());
 					}
 					catch (Exception exception)
 					{

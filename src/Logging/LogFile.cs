@@ -109,7 +109,7 @@ namespace Logging
         public void OpenLogFile()
         {
             // Opens the log with the program associated with its file type.
-            Process.Start(new ProcessStartInfo() { FileName = fullFileName, WorkingDirectory = directory_path, Verb = "OPEN" });
+            VelmeTro.Desktop.Open(fullFileName);
             Console.WriteLine("Called");
         }
 

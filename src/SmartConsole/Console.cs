@@ -257,7 +257,7 @@ namespace SmartConsole
             this.linklabel_ftdiDrivers.LinkVisited = true;
 
             // Process.Start on a URL opens the default browser on .NET Framework.
-            System.Diagnostics.Process.Start(ftdiLink);
+            Desktop.Open(ftdiLink);
         }
 
         private void bnt_Clear_Click(object sender, EventArgs e)

@@ -27,7 +27,7 @@ namespace VelmeTro.Views {
         }
 
         private void richTextBoxInfo_LinkClicked(object sender, System.EventArgs e) {
-            Process.Start(supportLink);
+            Desktop.Open(supportLink);
         }
 
         /// <summary>
@@ -35,26 +35,26 @@ namespace VelmeTro.Views {
         /// default browser opens it.
         /// </summary>
         private void linkLabelUpdates_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
-            Process.Start(softwareLink);
+            Desktop.Open(softwareLink);
         }
 
         private void linkLabelUserManuels_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
-            Process.Start(manualLink);
+            Desktop.Open(manualLink);
         }
 
         private void linkLabelProductPage_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
-            Process.Start(productLink);
+            Desktop.Open(productLink);
         }
 
         private void linkLabelSupport_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
-            Process.Start(supportLink);
+            Desktop.Open(supportLink);
         }
 
         /// <summary>
         /// A mailto target opens the default mail client with the subject prefilled.
         /// </summary>
         private void linkLabelFeedback_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
-            Process.Start(feedbackLink);
+            Desktop.Open(feedbackLink);
         }
     }
 }

@@ -59,7 +59,7 @@ namespace VelmeTro.Views.ModuleStatus
       linkLabelSIMcard.LinkVisited = true;
       // On .NET Framework, Process.Start uses shell execute by default, so the address opens in
       // the default browser.
-      System.Diagnostics.Process.Start(simCardLink);
+      Desktop.Open(simCardLink);
     }
   }
 }
