@@ -46,6 +46,35 @@ namespace VelmeTro.Tests
         }
 
         [Fact]
+        public void CopyAndRemoveInTheNodeMenuActOnTheSelectedNode()
+        {
+            InTempDirectory(dir =>
+            {
+                using (App app = new App())
+                {
+                    ICommandSelectionView view = app.MainView.GetCommandSelectView();
+                    view.AddNewNode("Info", null);
+                    view.AddNewNode("AT+CGMR", "firmware", "Info");
+                    TreeView tree = app.Find<TreeView>("treeCommandList");
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0];
+
+                    // The menu items as a node's menu hands them over; Mono gives that menu no SourceControl.
+                    ClickMenuItem(view, "copyToolStripMenuItem");
+                    Assert.Equal("AT+CGMR", Clipboard.GetText());
+                    ClickMenuItem(view, "removeToolStripMenuItem");
+                    Assert.Empty(tree.Nodes[0].Nodes);
+                }
+            });
+        }
+
+        private static void ClickMenuItem(ICommandSelectionView view, string item)
+        {
+            const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            object menuItem = view.GetType().GetField(item, flags).GetValue(view);
+            view.GetType().GetMethod(item + "_Click", flags).Invoke(view, new[] { menuItem, EventArgs.Empty });
+        }
+
+        [Fact]
         public void DoubleClickedCommandAndQuickButtonReachTheInputLineAndEnterSendsThem()
         {
             InTempDirectory(dir =>

@@ -210,12 +210,10 @@ namespace VelmeTro.Views.CommandSelection
 
     private void removeToolStripMenuItem_Click(object sender, EventArgs e)
     {
-      // The menu's SourceControl is the tree, so this removes the tree's selected node; a
-      // right-click has already selected it in treeCommandList_Click. The same handler serves both
-      // the group and the command menu.
-      ContextMenuStrip menu = (ContextMenuStrip)((sender as ToolStripMenuItem).Owner);
-      TreeView view = (TreeView)menu.SourceControl;
-      view.SelectedNode.Remove();
+      // This removes the tree's selected node; a right-click has already selected it in
+      // treeCommandList_Click. The same handler serves both the group and the command menu. (Mono
+      // leaves the menu's SourceControl empty for a node's menu, so the tree is named directly.)
+      treeCommandList.SelectedNode.Remove();
 
       // CommandRemoved is raised after the node is gone, so a handler reads the tree without it.
       if (null != CommandRemoved)
@@ -226,9 +224,7 @@ namespace VelmeTro.Views.CommandSelection
 
     private void copyToolStripMenuItem_Click(object sender, EventArgs e)
     {
-      ContextMenuStrip menu = (ContextMenuStrip)((sender as ToolStripMenuItem).Owner);
-      TreeView view = (TreeView)menu.SourceControl;
-      Clipboard.SetText(view.SelectedNode.Text);
+      Clipboard.SetText(treeCommandList.SelectedNode.Text);
     }
 
     private void addToolStripMenuItem_Click(object sender, EventArgs e)
