@@ -25,7 +25,7 @@ namespace VelmeTro.Tests
                 ConnectAndSettle(app, peer, "tabPage_gnss_nav");
                 foreach (string body in new[] { Gga, Gsa, Rmc, Vtg, Zda })
                 {
-                    peer.Send(Event(body));
+                    peer.Send(ModulePeer.GnssEvent(body));
                 }
 
                 DateTime utc = new DateTime(2024, 3, 23, 12, 35, 20);
@@ -42,9 +42,9 @@ namespace VelmeTro.Tests
                 Assert.Contains(output.Items.Cast<string>(), line => line.Contains("GGA") && line.Contains("-48.1173") && !line.Contains("$GPGGA"));
 
                 // A broken checksum is dropped; the ZDA after it shows it has passed.
-                string bad = Nmea("GPGGA,123521,1000.0000,N,01000.0000,E,1,08,0.9,10.0,M,1.0,M,,");
+                string bad = ModulePeer.Nmea("GPGGA,123521,1000.0000,N,01000.0000,E,1,08,0.9,10.0,M,1.0,M,,");
                 peer.Send("%IGNSSEVU: \"NMEA\",\"" + bad.Substring(0, bad.Length - 2) + "00\r\n\"\r\n");
-                peer.Send(Event("GPZDA,123530,23,03,2024,00,00"));
+                peer.Send(ModulePeer.GnssEvent("GPZDA,123530,23,03,2024,00,00"));
                 Ui.WaitFor(() => Text(app, "labelUtcTime") == "Time: " + utc.AddSeconds(10).ToLongTimeString(), 2500);
                 Ui.Pump(1100);
                 Assert.Equal("-48.1173°", Text(app, "textBoxLatitude"));
@@ -70,20 +70,20 @@ namespace VelmeTro.Tests
                 NavigationView view = (NavigationView)app.MainView.GetNavigationView();
                 ListBox output = app.Find<ListBox>("navigationRX");
 
-                peer.Send(Event(Gga));
+                peer.Send(ModulePeer.GnssEvent(Gga));
                 Ui.WaitFor(() => output.Items.Count == 1);
                 Assert.DoesNotContain("$GPGGA", (string)output.Items[0]);
 
                 Ui.CallPrivate(view, "CheckBoxRaw_CheckedChanged", EventArgs.Empty);
                 Ui.WaitFor(() => app.Find<CheckBox>("checkBoxRaw").Checked);
-                peer.Send(Event(Vtg));
+                peer.Send(ModulePeer.GnssEvent(Vtg));
                 Ui.WaitFor(() => output.Items.Count == 2);
-                Assert.EndsWith("] " + Nmea(Vtg), (string)output.Items[1]);
+                Assert.EndsWith("] " + ModulePeer.Nmea(Vtg), (string)output.Items[1]);
 
                 Ui.CallPrivate(view, "CheckboxEnableOutput_Click", EventArgs.Empty);
                 Ui.WaitFor(() => !app.Find<CheckBox>("checkboxEnableOutput").Checked);
-                peer.Send(Event(Gsa));
-                peer.Send(Event(Zda));
+                peer.Send(ModulePeer.GnssEvent(Gsa));
+                peer.Send(ModulePeer.GnssEvent(Zda));
                 Ui.WaitFor(() => Text(app, "textBoxFixMode") == "Fix3D" && Text(app, "labelUtcTime") != "Time: No fix", 2500);
                 Assert.Equal(2, output.Items.Count);
             }
@@ -98,15 +98,15 @@ namespace VelmeTro.Tests
                 ConnectAndSettle(app, peer, "tabPage2");
                 DataGridView grid = (DataGridView)((SatelliteView)app.MainView.GetSatelliteView()).Controls[0];
 
-                peer.Send(Event("GPGSV,2,1,06,01,40,083,46,02,17,308,41,12,07,344,39,14,22,228,45"));
-                peer.Send(Event("GPGSV,2,2,06,15,05,050,,18,60,120,30"));
-                peer.Send(Event("GLGSV,1,1,02,65,30,100,35,66,45,200,40"));
-                peer.Send(Event(Gsa));
+                peer.Send(ModulePeer.GnssEvent("GPGSV,2,1,06,01,40,083,46,02,17,308,41,12,07,344,39,14,22,228,45"));
+                peer.Send(ModulePeer.GnssEvent("GPGSV,2,2,06,15,05,050,,18,60,120,30"));
+                peer.Send(ModulePeer.GnssEvent("GLGSV,1,1,02,65,30,100,35,66,45,200,40"));
+                peer.Send(ModulePeer.GnssEvent(Gsa));
                 Ui.WaitFor(() => Rows(grid).Length == 8 && Rows(grid).Contains("1 Gps 40 83 46 True"), 2500);
                 Assert.Equal(new[] { "1 Gps 40 83 46 True", "12 Gps 7 344 39 True", "14 Gps 22 228 45 False", "15 Gps 5 50  False", "18 Gps 60 120 30 True",
                     "2 Gps 17 308 41 False", "65 Glonass 30 100 35 False", "66 Glonass 45 200 40 False" }, Rows(grid).OrderBy(r => r, StringComparer.Ordinal));
 
-                peer.Send(Event("GPGSV,1,1,02,03,10,010,20,12,20,020,25"));
+                peer.Send(ModulePeer.GnssEvent("GPGSV,1,1,02,03,10,010,20,12,20,020,25"));
                 Ui.WaitFor(() => Rows(grid).Length == 4, 2500);
                 Assert.Equal(new[] { "12 Gps 20 20 25 True", "3 Gps 10 10 20 False", "65 Glonass 30 100 35 False", "66 Glonass 45 200 40 False" },
                     Rows(grid).OrderBy(r => r, StringComparer.Ordinal));
@@ -114,25 +114,6 @@ namespace VelmeTro.Tests
                 app.Find<Button>("btn_Connect").PerformClick();
                 Ui.WaitFor(() => Rows(grid).Length == 0, 2500);
             }
-        }
-
-        /// <summary>
-        /// The module's event line for one NMEA sentence body (without '$' and checksum).
-        /// </summary>
-        private static string Event(string body)
-        {
-            return "%IGNSSEVU: \"NMEA\",\"" + Nmea(body) + "\r\n\"\r\n";
-        }
-
-        private static string Nmea(string body)
-        {
-            int checksum = 0;
-            foreach (char c in body)
-            {
-                checksum ^= c;
-            }
-
-            return "$" + body + "*" + checksum.ToString("X2", CultureInfo.InvariantCulture);
         }
 
         /// <summary>

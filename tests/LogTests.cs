@@ -33,8 +33,8 @@ namespace VelmeTro.Tests
                     Ui.Pump(500);
 
                     peer.Send("\r\n+CEREG: 5,\"1A2B\",\"01A2B3C4\",9\r\n");
-                    string first = Nmea("GPTXT,01,01,02,first");
-                    peer.Send("%IGNSSEVU: \"NMEA\",\"" + first + "\r\n\"\r\n");
+                    string first = ModulePeer.Nmea("GPTXT,01,01,02,first");
+                    peer.Send(ModulePeer.GnssEvent("GPTXT,01,01,02,first"));
                     Ui.WaitFor(() => app.ConsoleLines.Items.Contains("+CEREG: 5,\"1A2B\",\"01A2B3C4\",9"));
                     Ui.WaitFor(() => Read(consoleLog).Contains("+CEREG: 5,\"1A2B\",\"01A2B3C4\",9"));
                     Ui.WaitFor(() => Read(navigationLog).Contains(first));
@@ -43,8 +43,8 @@ namespace VelmeTro.Tests
                     navigationLogging.Checked = false;
                     Ui.Pump(500);
                     peer.Send("\r\n+CEREG: 2\r\n");
-                    string second = Nmea("GPTXT,01,01,02,second");
-                    peer.Send("%IGNSSEVU: \"NMEA\",\"" + second + "\r\n\"\r\n");
+                    string second = ModulePeer.Nmea("GPTXT,01,01,02,second");
+                    peer.Send(ModulePeer.GnssEvent("GPTXT,01,01,02,second"));
                     Ui.WaitFor(() => app.ConsoleLines.Items.Contains("+CEREG: 2"));
                     Ui.Pump(500);
                     Assert.DoesNotContain("+CEREG: 2\n", Read(consoleLog).Replace("\r", ""));
@@ -73,13 +73,5 @@ namespace VelmeTro.Tests
             }
         }
 
-        /// <summary>
-        /// A sentence with its "$" and XOR checksum.
-        /// </summary>
-        private static string Nmea(string body)
-        {
-            int sum = body.Aggregate(0, (x, c) => x ^ c);
-            return "$" + body + "*" + sum.ToString("X2");
-        }
     }
 }

@@ -13,7 +13,7 @@ namespace VelmeTro.Tests
         [Fact]
         public void ParseAcceptsOnlyDollarSentencesWithTheRightChecksum()
         {
-            string gga = Nmea("GPGGA,123519,4807.038,N,01131.000,E,1,08,0.9,545.8,M,46.9,M,,"); // checksum 4B
+            string gga = ModulePeer.Nmea("GPGGA,123519,4807.038,N,01131.000,E,1,08,0.9,545.8,M,46.9,M,,"); // checksum 4B
             Assert.Equal("GPGGA", NmeaMessage.Parse(gga + "\r\n").MessageType);
             Assert.IsType<Gga>(NmeaMessage.Parse(gga.Substring(0, gga.Length - 2) + gga.Substring(gga.Length - 2).ToLowerInvariant()));
 
@@ -77,13 +77,13 @@ namespace VelmeTro.Tests
         [Fact]
         public void UnknownTypesStayPlainMessagesShownAsSentWhileKnownTypesAreShownInWords()
         {
-            string txt = Nmea("GPTXT,01,01,02,ANTSTATUS=OK");
+            string txt = ModulePeer.Nmea("GPTXT,01,01,02,ANTSTATUS=OK");
             NmeaMessage message = NmeaMessage.Parse(txt + "\r\n");
             Assert.Equal(typeof(NmeaMessage), message.GetType());
             Assert.Equal("GPTXT", message.MessageType);
             Assert.Equal(txt, message.ToString());
 
-            string words = NmeaMessage.Parse(Nmea("GPGGA,123519,4807.0380,S,01131.0000,E,1,08,0.9,545.4,M,46.9,M,,")).ToString();
+            string words = NmeaMessage.Parse(ModulePeer.Nmea("GPGGA,123519,4807.0380,S,01131.0000,E,1,08,0.9,545.4,M,46.9,M,,")).ToString();
             Assert.DoesNotContain("$", words);
             Assert.Contains("-48.1173", words);
             Assert.Contains("545.4", words);
@@ -150,7 +150,7 @@ namespace VelmeTro.Tests
 
         private static T Parse<T>(string body) where T : NmeaMessage
         {
-            return Assert.IsType<T>(NmeaMessage.Parse(Nmea(body)));
+            return Assert.IsType<T>(NmeaMessage.Parse(ModulePeer.Nmea(body)));
         }
 
         private static double[] Round(params double[] values)
@@ -161,17 +161,6 @@ namespace VelmeTro.Tests
         private static string Sv(SatelliteVehicle sv)
         {
             return string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3} {4}", sv.PRN, sv.Elevation, sv.Azimuth, sv.SignalToNoiseRatio, sv.System);
-        }
-
-        private static string Nmea(string body)
-        {
-            int checksum = 0;
-            foreach (char c in body)
-            {
-                checksum ^= c;
-            }
-
-            return "$" + body + "*" + checksum.ToString("X2", CultureInfo.InvariantCulture);
         }
 
         private sealed class FakeNavigationView : INavigationView

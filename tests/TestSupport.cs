@@ -61,6 +61,22 @@ namespace VelmeTro.Tests
             get { lock (received) { return received.ToArray(); } }
         }
 
+        /// <summary>
+        /// A sentence body (without '$' and checksum) as the receiver sends it.
+        /// </summary>
+        public static string Nmea(string body)
+        {
+            return "$" + body + "*" + body.Aggregate(0, (sum, c) => sum ^ c).ToString("X2");
+        }
+
+        /// <summary>
+        /// The module's GNSS event line for one sentence body.
+        /// </summary>
+        public static string GnssEvent(string body)
+        {
+            return "%IGNSSEVU: \"NMEA\",\"" + Nmea(body) + "\r\n\"\r\n";
+        }
+
         public void Send(string text)
         {
             byte[] bytes = Encoding.UTF8.GetBytes(text);
