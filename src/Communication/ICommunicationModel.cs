@@ -17,7 +17,7 @@ namespace Communication
 
         string[] SupportedBaudrates { get; }
         string[] PortNames { get; }
-        int Baudrate { get; set; }
+        int Baudrate { get; }
         bool CommunicationOpen { get; }
         bool Using_AT_CLI { get; set; }
 
@@ -26,7 +26,6 @@ namespace Communication
         bool Send(byte[] bytesToSend);
         bool Send(byte[] bytesToSend, bool blocking);
         bool Send(string stringToSend);
-        bool Send(string stringToSend, bool blocking);
         void ResponseHandled();
     }
 }
