@@ -121,9 +121,14 @@ namespace VelmeTro.Tests
                 Assert.True(link.Responses[0].ReponseReceivedSuccess);
                 Assert.Empty(link.Events);
 
+                // An ERROR reaches its handlers off the Rx thread, as OK does.
+                string handlerThread = null;
+                link.Model.ResponseReceived += (s, e) => handlerThread = Thread.CurrentThread.Name;
                 link.Model.Send("at+cpin?\r", false);
                 link.Feed("at+cpin?\r\n\r\nERROR\r\n");
                 link.WaitForResponses(2);
+                Ui.WaitFor(() => handlerThread != null);
+                Assert.NotEqual("RxThread", handlerThread);
                 Assert.Equal("at+cpin?", link.Messages[3]);
                 Assert.Equal("ERROR\r", link.Responses[1].AtCmdString);
                 Assert.False(link.Responses[1].ReponseReceivedSuccess);
@@ -146,6 +151,13 @@ namespace VelmeTro.Tests
                 Ui.WaitFor(() => link.Messages.Count == 3);
                 Assert.Equal(new[] { "+CEREG: 5", nmea }, link.Events.Select(e => e.AtCmdString));
                 Assert.Equal("RDY", link.Messages[2]);
+                Assert.Empty(link.Responses);
+
+                // A CR FF filler line is shown once, and the line after it stands alone.
+                link.Feed("filler\r\f+CEREG: 1\r\n");
+                Ui.WaitFor(() => link.Events.Count == 3);
+                Assert.Equal(new[] { "filler", "+CEREG: 1" }, link.Messages.Skip(3));
+                Assert.Equal("+CEREG: 1", link.Events[2].AtCmdString);
                 Assert.Empty(link.Responses);
             }
         }

@@ -447,10 +447,7 @@ namespace Communication
                                             };
                                             waitForResponse = false;
                                             MessageReceived?.Invoke(this, responseanswer);
-                                            // This raises ResponseReceived directly on the Rx
-                                            // thread, unlike the OK branch, which goes through
-                                            // EventHelper.
-                                            ResponseReceived?.Invoke(this, responseanswer);
+                                            EventHelper.InvokeEventsInThread(ResponseReceived, this, responseanswer);
                                             rxString.Clear();
                                         }
                                     }
@@ -529,7 +526,8 @@ namespace Communication
                                     ReponseReceivedSuccess = true
                                 };
                                 MessageReceived?.Invoke(this, responseanswer);
-
+                                rxString.Clear();
+                                lastCharWasCR = false;
                             }
                             else
                             {
