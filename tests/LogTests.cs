@@ -64,6 +64,26 @@ namespace VelmeTro.Tests
             }
         }
 
+        [Fact]
+        public void AFailedWriteDoesNotBlockLaterWritesToAnyLog()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "velmetro-log-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                Logging.LogFile broken = new Logging.LogFile(Path.Combine(dir, "gone"), "a.txt");
+                Logging.LogFile other = new Logging.LogFile(dir, "b.txt");
+                Directory.Delete(Path.Combine(dir, "gone"), true);
+                Assert.ThrowsAny<IOException>(() => broken.WriteLineLOG("lost"));
+
+                Assert.True(System.Threading.Tasks.Task.Run(() => other.WriteLineLOG("kept", true)).Wait(3000), "the log stayed locked");
+                Assert.Contains("kept", Read(Path.Combine(dir, "b.txt")));
+            }
+            finally
+            {
+                try { Directory.Delete(dir, true); } catch (IOException) { }
+            }
+        }
+
         private static string Read(string path)
         {
             using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))

@@ -74,34 +74,37 @@ namespace Logging
         {
             if (Logging_Enabled)
             {
-                // Set is not in a finally block, so an exception while writing leaves the handle
-                // unsignalled and blocks later writers.
+                // Set is in a finally block, so an exception while writing does not block later
+                // writers.
                 logAccess.WaitOne();
-
-                string lineToAdd = "";
-
-                if (addTimeStamp)
+                try
                 {
-                    StringBuilder lineWithTimeStamp = new StringBuilder(lineToAdd);
-                    // "hh" is a 12-hour clock with no AM or PM marker. For example, 14:05:09.123
-                    // is written as [02:05:09.123].
-                    lineWithTimeStamp.Append(DateTime.Now.ToString("[hh:mm:ss.fff]"));
-                    lineWithTimeStamp.Append(new_line);
-                    lineToAdd = lineWithTimeStamp.ToString();
-                }
-                else
-                {
-                    lineToAdd = new_line;
-                }
+                    string lineToAdd = "";
 
-                // The file is reopened on every call. This is slower, but no handle stays open
-                // between writes.
-                using (StreamWriter writer = new StreamWriter(fullFileName, append: true))
-                {
-                    writer.Write(lineToAdd);
-                }
+                    if (addTimeStamp)
+                    {
+                        StringBuilder lineWithTimeStamp = new StringBuilder(lineToAdd);
+                        // "HH" is the 24-hour clock, so 14:05:09.123 is written as [14:05:09.123].
+                        lineWithTimeStamp.Append(DateTime.Now.ToString("[HH:mm:ss.fff]"));
+                        lineWithTimeStamp.Append(new_line);
+                        lineToAdd = lineWithTimeStamp.ToString();
+                    }
+                    else
+                    {
+                        lineToAdd = new_line;
+                    }
 
-                logAccess.Set();
+                    // The file is reopened on every call. This is slower, but no handle stays open
+                    // between writes.
+                    using (StreamWriter writer = new StreamWriter(fullFileName, append: true))
+                    {
+                        writer.Write(lineToAdd);
+                    }
+                }
+                finally
+                {
+                    logAccess.Set();
+                }
             }
         }
 
