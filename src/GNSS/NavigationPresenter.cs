@@ -34,9 +34,8 @@ namespace GNSS
 
 			try
 			{
-				// "hh" is the 12-hour clock with no AM/PM marker, so runs twelve hours apart
-				// produce the same file name.
-				string logging_date = DateTime.Now.ToString("yyyy-MM-dd_hh-mm-ss");
+				// "HH" is the 24-hour clock, so runs twelve hours apart get different file names.
+				string logging_date = DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss");
 				logFile = new LogFile((Path.Combine(Environment.CurrentDirectory, "logFiles")), "Navigation_log_" + logging_date + ".txt");
 			}
 			catch
@@ -102,8 +101,8 @@ namespace GNSS
 			{
 				if (this.addTimestamp)
 				{
-					// Same 12-hour "hh" format; 14:05:09.123 is shown as "[02:05:09.123] ".
-					this.navView.NavOutput(DateTime.Now.ToString("[hh:mm:ss.fff] ") + output);
+					// The 24-hour clock; 14:05:09.123 is shown as "[14:05:09.123] ".
+					this.navView.NavOutput(DateTime.Now.ToString("[HH:mm:ss.fff] ") + output);
 				}
 				else
 				{
@@ -129,10 +128,11 @@ namespace GNSS
 
 		private void ViewActivated(object sender, EventArgs e)
 		{
-			// Each activation creates a new timer without stopping one that already exists; the
+			// Each activation stops the timer of an earlier one before it creates a new timer; the
 			// constructor's own call counts as the first activation. System.Timers.Timer raises
 			// Elapsed on a thread-pool thread, so the view methods called from UpdateLocationView
 			// run off the UI thread.
+			this.ViewDeactivated(sender, e);
 			this.updateTimer = new Timer(intervalInMs);
 			this.updateTimer.Elapsed += this.UpdateLocationView;
 			this.updateTimer.AutoReset = true;

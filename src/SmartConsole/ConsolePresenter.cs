@@ -30,9 +30,9 @@ namespace SmartConsole
             const string logFileNameBase = "ATConsole_log_";
             try
             {
-                // Uses "hh", a 12-hour clock with no AM/PM marker. So 09:15 and 21:15 on the same
-                // day give the same file name.
-                string logTime = DateTime.Now.ToString("yyyy-MM-dd_hh-mm-ss");
+                // Uses "HH", the 24-hour clock, so 09:15 and 21:15 on the same day give different
+                // file names.
+                string logTime = DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss");
                 // The log goes in a "logFiles" folder under the process working directory, which
                 // may not be the executable's folder.
                 logFile = new Logging.LogFile(Path.Combine(Environment.CurrentDirectory, "logFiles"), logFileNameBase + logTime + ".txt");
@@ -199,8 +199,9 @@ namespace SmartConsole
                 byte[] AT_STOP_SEQUENCE = { 4 };
                 communicationModel.Send(AT_STOP_SEQUENCE, false);    // end AT-cli, no newline
 
-                // A one-shot handler that removes itself in CtrlSequenceResponse. Pressing the key
-                // twice before a reply would register it twice.
+                // A one-shot handler that removes itself in CtrlSequenceResponse. It is removed
+                // first, so pressing the key twice before a reply registers it once.
+                communicationModel.ResponseReceived -= CtrlSequenceResponse;
                 communicationModel.ResponseReceived += CtrlSequenceResponse;
             }
         }
