@@ -535,7 +535,9 @@ namespace ComInterface
             // Skipped while no port is open, so unrelated removals do not raise ConnectionLost.
             if (usedComPort != string.Empty)
             {
-                if (targetInstance.GetPropertyValue("Caption").ToString().Contains(usedComPort))
+                // A caption names its port in parentheses, "USB Serial Port (COM3)", so COM1
+                // does not match COM10; a device without a caption matches no port.
+                if (targetInstance.GetPropertyValue("Caption")?.ToString().Contains("(" + usedComPort + ")") == true)
                 {
                     // Raised on the watcher's background thread. Windows Forms handlers must
                     // marshal to the UI thread before touching controls.
