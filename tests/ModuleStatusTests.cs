@@ -81,8 +81,8 @@ namespace VelmeTro.Tests
                 status.Connect(null, "ERROR\r", "ERROR\r");
                 status.Shows("Unknown", "NotInserted", "LTE-M");
 
-                // The startup banner came before the echo; a malformed network reply resets it.
-                status.Connect("Ready\rAT+GSN=1\r\r222\r\rOK\r", "+CPIN: READY\r\rOK\r", "+CEREG: 2\r\rOK\r");
+                // The startup banner came after the echo; a malformed network reply resets it.
+                status.Connect("Ready\r\r222\r\rOK\r", "+CPIN: READY\r\rOK\r", "+CEREG: 2\r\rOK\r");
                 status.Shows("222", "Ready", "Not Available");
             }
         }

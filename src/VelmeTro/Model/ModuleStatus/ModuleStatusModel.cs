@@ -409,13 +409,13 @@ namespace VelmeTro.Model.ModuleStatus
             {
                 var array = e.AtCmdString.Split('\r');
                 // With the startup banner, the first line contains "Ready" and the serial is at
-                // index 3. For example, "Ready\rAT+GSN=1\r\r123\r\rOK\r" (the reply keeps its CRs, not
-                // its LFs) splits to "Ready", "AT+GSN=1", "", "123", ..., and index 3 is the serial.
+                // index 2. For example, "Ready\r\r123\r\rOK\r" (the reply keeps its CRs, not its
+                // LFs, and the echo went before it) splits to "Ready", "", "123", "", "OK", "".
                 if (array[0].Contains("Ready"))
                 {
                     // if the 30+ second startup message is being displayed, the response to the
                     // AT+GSN=1 req is on the second line
-                    SerialNo = array[3].Trim();
+                    SerialNo = array[2].Trim();
                 }
                 else
                 {
