@@ -127,7 +127,7 @@ namespace VelmeTro.Presenter
             startInfo.CreateNoWindow = true;
 
             // Create and start the process
-            var process = new System.Diagnostics.Process();
+            using var process = new System.Diagnostics.Process();
             process.StartInfo = startInfo;
             process.EnableRaisingEvents = true;
             // Exited completes this source. Without EnableRaisingEvents the Exited event is not
@@ -136,6 +136,8 @@ namespace VelmeTro.Presenter
             process.Exited +=(object sender,EventArgs args)=> tcs.TrySetResult(true);
 
             process.Start();
+            // Standard error is drained, so a flasher that writes much there is not blocked.
+            process.BeginErrorReadLine();
 
             // Read output asynchronously
             int percentage=0;
@@ -144,14 +146,16 @@ namespace VelmeTro.Presenter
             String fileNameToBeFlashed = string.Empty;
             // Output is parsed on a thread-pool task, so the view methods called here run off the
             // UI thread.
-            _ = Task.Run(async () => {
+            var reading = Task.Run(async () => {
                 try
                 {
                     using var reader = process.StandardOutput;
-                    while((line=await reader.ReadLineAsync())!=null)
+                    string? read;
+                    // line keeps the last line read, for the outcome below.
+                    while((read=await reader.ReadLineAsync())!=null)
                     {
                         // Matching below is done on the line after every "b'" has been removed.
-                        line=line.Replace("\r\n", "\n").Replace("b'", "");
+                        line=read.Replace("\r\n", "\n").Replace("b'", "");
                         // Output containing "usage" stops the reading, and the remaining output is
                         // not read.
                         if (line.Contains("usage"))
@@ -165,11 +169,10 @@ namespace VelmeTro.Presenter
                             fileNameToBeFlashed = line.Replace("WinKermit starts to send","");
                             cloudConfigView.AddFlashProcessLog($"{fileNameToBeFlashed} is flashing .....");
                         }
-                        if (line.StartsWith("Progress"))
+                        // "Progress 75%" yields " 75", which TryParse accepts as 75. Progress lines
+                        // whose value is not numeric are skipped.
+                        if (line.StartsWith("Progress")&&int.TryParse(line.Replace("Progress", "").Replace("%", ""), out percentage))
                         {
-                            // "Progress 75%" yields " 75", which int.Parse accepts as 75. Text
-                            // that is not numeric throws and ends reading through the catch below.
-                            percentage=int.Parse(line.Replace("Progress", "").Replace("%", ""));
                             cloudConfigView.UpdateFlashingProgress(percentage);
                             cloudConfigView.AddFlashProcessLog(line);
                         }
@@ -180,7 +183,9 @@ namespace VelmeTro.Presenter
                         }
                     }
                 }
-                catch {
+                catch(Exception ex)
+                {
+                    cloudConfigView.AddFlashProcessLog($"Exception: {ex.Message}");
                 }
                 finally {
                     process.WaitForExit();
@@ -188,9 +193,10 @@ namespace VelmeTro.Presenter
             });
 
 
-            // Only the process exit is awaited. The outcome is then decided from flashingFinished
-            // and line as the reader left them.
+            // The process exit and the reader are awaited. The outcome is then decided from
+            // flashingFinished and line as the reader left them.
             await tcs.Task;
+            await reading;
             //know the flashing is finished or not
             if (flashingFinished)
             {
@@ -237,7 +243,7 @@ namespace VelmeTro.Presenter
             startInfo.CreateNoWindow = true;
 
             // Create and start the process
-            var process = new System.Diagnostics.Process();
+            using var process = new System.Diagnostics.Process();
             process.StartInfo = startInfo;
             process.EnableRaisingEvents = true;
             var tcs=new TaskCompletionSource<bool>();
@@ -253,9 +259,22 @@ namespace VelmeTro.Presenter
             bool flashingFinished = false;
             // Holds the raw line as read, before "b'" is removed.
             string? lastOutputLine = string.Empty;
-            _ = Task.Run(async () => {
+            var reading = Task.Run(async () => {
                 try
                 {
+                    // Standard error is read beside standard output, so neither pipe fills up
+                    // while the other is read.
+                    var errorReading = Task.Run(async () =>
+                    {
+                        using (var reader = process.StandardError)
+                        {
+                            string? line;
+                            while((line=await reader.ReadLineAsync())!=null)
+                            {
+                                cloudConfigView.AddFlashProcessLog($"[stderr] {line}");
+                            }
+                        }
+                    });
                     using (var reader = process.StandardOutput)
                     {
                         string? line;
@@ -276,16 +295,7 @@ namespace VelmeTro.Presenter
                             }
                         }
                     }
-
-                    // Standard error is read only after standard output has ended.
-                    using (var reader = process.StandardError)
-                    {
-                        string? line;
-                        while((line=await reader.ReadLineAsync())!=null)
-                        {
-                            cloudConfigView.AddFlashProcessLog($"[stderr] {line}");
-                        }
-                    }
+                    await errorReading;
                 }
                 catch(Exception ex)
                 {
@@ -299,6 +309,7 @@ namespace VelmeTro.Presenter
 
 
             await tcs.Task;
+            await reading;
             //know the flashing is finished or not
             if (flashingFinished)
             {
@@ -321,7 +332,8 @@ namespace VelmeTro.Presenter
             // The log is cleared before the flash task starts. The task is not awaited, so the
             // handler returns at once.
             cloudConfigView.ClearProcessLog();
-            _ = CloudConfigView_FlashFirmwareBinary_Async();
+            // A flasher that cannot be started is reported in the log.
+            _ = CloudConfigView_FlashFirmwareBinary_Async().ContinueWith(t => cloudConfigView.AddFlashProcessLog($"Exception: {t.Exception.InnerException.Message}"), TaskContinuationOptions.OnlyOnFaulted);
         }
 
         private void CloudConfigView_FlashCloudConfiguration(object? sender, EventArgs e)
@@ -329,7 +341,7 @@ namespace VelmeTro.Presenter
             // The log is cleared before the flash task starts. The task is not awaited, so the
             // handler returns at once.
             cloudConfigView.ClearProcessLog();
-            _=CloudConfigView_FlashCloudConfiguration_Async();
+            _=CloudConfigView_FlashCloudConfiguration_Async().ContinueWith(t => cloudConfigView.AddFlashProcessLog($"Exception: {t.Exception.InnerException.Message}"), TaskContinuationOptions.OnlyOnFaulted);
         }
 
         private void CloudConfigView_AddPrivateKeyCertificate(object? sender, EventArgs e)

@@ -83,7 +83,7 @@ namespace VelmeTro.Views {
             } else {
                 // RestoreDirectory puts the process working directory back after the dialog
                 // closes, so relative paths elsewhere keep working.
-                var saveFileDialog = new SaveFileDialog {
+                using var saveFileDialog = new SaveFileDialog {
                     Filter = "txt files (*.txt)|*.txt|All files (*.*)|*.*",
                     FilterIndex = 0,
                     RestoreDirectory = true
@@ -107,7 +107,7 @@ namespace VelmeTro.Views {
                 SafeShowLoadFileDialog sh = new SafeShowLoadFileDialog(ShowLoadFileDialog);
                 return (string)caller.Invoke(sh, caller);
             } else {
-                var openFileDialog = new OpenFileDialog {
+                using var openFileDialog = new OpenFileDialog {
                     Filter = "txt files (*.txt)|*.txt|All files (*.*)|*.*",
                     FilterIndex = 0,
                     RestoreDirectory = true

@@ -258,7 +258,8 @@ namespace VelmeTro.Views.CloudSettings
                 string jsonContent = File.ReadAllText(tb_JsonPath.Text);
 
                 // Deserialize the JSON into  object
-                CloudSettingsModel.SupportedCloudType jsonObject = JsonSerializer.Deserialize<CloudSettingsModel.SupportedCloudType>(jsonContent);
+                // Property names match in any case, as they do when the JSON is saved.
+                CloudSettingsModel.SupportedCloudType jsonObject = JsonSerializer.Deserialize<CloudSettingsModel.SupportedCloudType>(jsonContent, new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
 
                 // Extract cloud version
                 if (jsonObject != null && jsonObject.Version != null)
@@ -345,6 +346,8 @@ namespace VelmeTro.Views.CloudSettings
         /// </summary>
         public void SaveAsCloudConfigurationJson()
         {
+            // Cleared first, so a check or write that fails leaves no earlier path to flash.
+            json_path_to_be_stored = null;
             try
             {
                 // Both a loaded cloud-type list and a user selection are required, because the
@@ -369,9 +372,9 @@ namespace VelmeTro.Views.CloudSettings
                     JsonSerializerOptions options = new JsonSerializerOptions { PropertyNameCaseInsensitive = true };
                     // Deserialize the JSON into  object
                     CloudSettingsModel.SupportedCloudType jsonObject = JsonSerializer.Deserialize<CloudSettingsModel.SupportedCloudType>(json_text, options);
-                    // A null result from Deserialize, for example from the JSON text "null", would
-                    // throw here and be swallowed by the outer catch with only console output.
-                    if (jsonObject.Version != selectedCsModel.Version)
+                    // A null result from Deserialize, for example from the JSON text "null", has no
+                    // version and fails this check.
+                    if (jsonObject?.Version != selectedCsModel.Version)
                     {
                         MessageBox.Show("The version of the target cloud does not match the version in your JSON content. The version must be: " + selectedCsModel.Version, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
@@ -382,8 +385,7 @@ namespace VelmeTro.Views.CloudSettings
                     try { File.Delete("temp.json"); }
                     catch { }
                     File.WriteAllText("temp.json", json_text);
-                    // This is set only after a successful write, so a failed save leaves the
-                    // earlier value in place.
+                    // This is set only after a successful write, so a failed save leaves it null.
                     json_path_to_be_stored = "temp.json";
                 }
                 else
@@ -394,13 +396,14 @@ namespace VelmeTro.Views.CloudSettings
             catch (Exception ex)
             {
                 Console.WriteLine(ex.ToString());
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
         /// <summary>
         /// This is the same validation as the parameterless overload, but the text is written to
-        /// the chosen file and the user is told on success. Write errors go to the console only,
-        /// with no dialog.
+        /// the chosen file and the user is told on success. Write errors are shown in a dialog
+        /// too.
         /// </summary>
         public void SaveAsCloudConfigurationJson(string fullFileName)
         {
@@ -424,7 +427,7 @@ namespace VelmeTro.Views.CloudSettings
                     JsonSerializerOptions options = new JsonSerializerOptions { PropertyNameCaseInsensitive = true };
                     // Deserialize the JSON into  object
                     CloudSettingsModel.SupportedCloudType jsonObject = JsonSerializer.Deserialize<CloudSettingsModel.SupportedCloudType>(json_text, options);
-                    if (jsonObject.Version != selectedCsModel.Version)
+                    if (jsonObject?.Version != selectedCsModel.Version)
                     {
                         MessageBox.Show("The version of the target cloud does not match the version in your JSON content. The version must be: " + selectedCsModel.Version, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
@@ -443,6 +446,7 @@ namespace VelmeTro.Views.CloudSettings
             catch (Exception ex)
             {
                 Console.WriteLine(ex.ToString());
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -468,7 +472,7 @@ namespace VelmeTro.Views.CloudSettings
         private void btn_Flash_Cloud_Config_Click(object sender, EventArgs e)
         {
             // The flash event is raised even when validation failed and returned early. In that
-            // case GetLatestCloudConfigJsonFullPath still returns the previous path or null.
+            // case GetLatestCloudConfigJsonFullPath returns null, and nothing is flashed.
             SaveAsCloudConfigurationJson();
 
             if (FlashCloudConfiguration != null)
