@@ -74,7 +74,7 @@ namespace VelmeTro.Tests
                 Ui.WaitFor(() => output.Items.Count == 1);
                 Assert.DoesNotContain("$GPGGA", (string)output.Items[0]);
 
-                Ui.CallPrivate(view, "CheckBoxRaw_CheckedChanged", EventArgs.Empty);
+                Ui.CallPrivate(view, "CheckBoxRaw_Click", EventArgs.Empty);
                 Ui.WaitFor(() => app.Find<CheckBox>("checkBoxRaw").Checked);
                 peer.Send(ModulePeer.GnssEvent(Vtg));
                 Ui.WaitFor(() => output.Items.Count == 2);

@@ -350,7 +350,7 @@ namespace GNSS
             this.checkBoxRaw.TabIndex = 1;
             this.checkBoxRaw.Text = "raw";
             this.checkBoxRaw.UseVisualStyleBackColor = true;
-            this.checkBoxRaw.Click += new System.EventHandler(this.CheckBoxRaw_CheckedChanged);
+            this.checkBoxRaw.Click += new System.EventHandler(this.CheckBoxRaw_Click);
             // 
             // checkboxEnableOutput
             // 

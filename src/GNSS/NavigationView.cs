@@ -103,10 +103,10 @@ namespace GNSS
         }
 
         /// <summary>
-        /// Wired to Click despite its name, so EnableNavInterpreteOutput can set the box without
-        /// raising ToggleInterpreteOutput.
+        /// Wired to Click, not CheckedChanged, so EnableNavInterpreteOutput can set the box
+        /// without raising ToggleInterpreteOutput.
         /// </summary>
-        private void CheckBoxRaw_CheckedChanged(object sender, EventArgs e)
+        private void CheckBoxRaw_Click(object sender, EventArgs e)
         {
             EventHelper.InvokeEventsInThread(ToggleInterpreteOutput, this, EventArgs.Empty);
         }

@@ -97,7 +97,7 @@ namespace SmartConsole
             this.btn_Clear.Name = "btn_Clear";
             this.btn_Clear.Size = new System.Drawing.Size(23, 22);
             this.btn_Clear.Text = "toolStripButton1";
-            this.btn_Clear.Click += new System.EventHandler(this.bnt_Clear_Click);
+            this.btn_Clear.Click += new System.EventHandler(this.btn_Clear_Click);
             // 
             // toolStripSeparator1
             // 
@@ -127,7 +127,7 @@ namespace SmartConsole
             this.btn_openLog.Name = "btn_openLog";
             this.btn_openLog.Size = new System.Drawing.Size(23, 22);
             this.btn_openLog.Text = "toolStripButton4";
-            this.btn_openLog.Click += new System.EventHandler(this.toolStripButton4_Click);
+            this.btn_openLog.Click += new System.EventHandler(this.btn_openLog_Click);
             // 
             // toolStripSeparator4
             // 
@@ -220,7 +220,7 @@ namespace SmartConsole
             this.btnRefreshPorts.Size = new System.Drawing.Size(33, 33);
             this.btnRefreshPorts.TabIndex = 28;
             this.btnRefreshPorts.UseVisualStyleBackColor = true;
-            this.btnRefreshPorts.Click += new System.EventHandler(this.ComboBox_COMPort_MouseDown);
+            this.btnRefreshPorts.Click += new System.EventHandler(this.btnRefreshPorts_Click);
             // 
             // labelComPort
             // 

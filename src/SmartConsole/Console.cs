@@ -207,7 +207,7 @@ namespace SmartConsole
             EventHelper.InvokeEventsInThread(CloseApp, this, EventArgs.Empty);
         }
 
-        private void ComboBox_COMPort_MouseDown(object sender, EventArgs e)
+        private void btnRefreshPorts_Click(object sender, EventArgs e)
         {
             EventHelper.InvokeEventsInThread(UpdateComPortNames, this, EventArgs.Empty);
         }
@@ -260,7 +260,7 @@ namespace SmartConsole
             Desktop.Open(ftdiLink);
         }
 
-        private void bnt_Clear_Click(object sender, EventArgs e)
+        private void btn_Clear_Click(object sender, EventArgs e)
         {
             // Clears only the on-screen list. The log file keeps everything already written.
             lb_consoleView.Items.Clear();
@@ -291,7 +291,7 @@ namespace SmartConsole
             EventHelper.InvokeEventsInThread(ToggleLogging, this, EventArgs.Empty);
         }
 
-        private void toolStripButton4_Click(object sender, EventArgs e)
+        private void btn_openLog_Click(object sender, EventArgs e)
         {
             EventHelper.InvokeEventsInThread(OpenLogFile, this, EventArgs.Empty);
         }

@@ -282,7 +282,7 @@ namespace VelmeTro
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "MainView";
             this.Text = "VelmeTro";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainView_FormClosing);
             this.tabPageAbout.ResumeLayout(false);
             this.tabPage_gnss.ResumeLayout(false);
             this.tabControl2.ResumeLayout(false);

@@ -97,7 +97,7 @@ namespace VelmeTro
             MessageBox.Show(errorMessage);
         }
 
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void MainView_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Fire-and-forget: closing is not held up while subscribers shut things down, and
             // their exceptions are swallowed.

@@ -113,7 +113,7 @@ namespace VelmeTro.Views.CommandSelection
       this.treeCommandList.Name = "treeCommandList";
       this.treeCommandList.Size = new System.Drawing.Size(214, 322);
       this.treeCommandList.TabIndex = 0;
-      this.treeCommandList.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeCommandList_Click);
+      this.treeCommandList.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeCommandList_NodeMouseClick);
       this.treeCommandList.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeCommandList_NodeMouseDoubleClick);
       // 
       // menuSelectionCmd

@@ -179,7 +179,7 @@ namespace VelmeTro.Views.CommandSelection
     /// Assigning the menu per node on every click, before WinForms opens a node's ContextMenuStrip,
     /// makes a right-click show the group menu on level 0 and the command menu on level 1.
     /// </summary>
-    private void treeCommandList_Click(object sender, TreeNodeMouseClickEventArgs e)
+    private void treeCommandList_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
     {
       //Check for right click ==> context menu then
       if (MouseButtons.Right == e.Button)
@@ -211,8 +211,9 @@ namespace VelmeTro.Views.CommandSelection
     private void removeToolStripMenuItem_Click(object sender, EventArgs e)
     {
       // This removes the tree's selected node; a right-click has already selected it in
-      // treeCommandList_Click. The same handler serves both the group and the command menu. (Mono
-      // leaves the menu's SourceControl empty for a node's menu, so the tree is named directly.)
+      // treeCommandList_NodeMouseClick. The same handler serves both the group and the command
+      // menu. (Mono leaves the menu's SourceControl empty for a node's menu, so the tree is named
+      // directly.)
       treeCommandList.SelectedNode.Remove();
 
       // CommandRemoved is raised after the node is gone, so a handler reads the tree without it.
