@@ -317,8 +317,6 @@ namespace ComInterface
 
         public bool PinOnOffToggle()
         {
-            bool returnState = false;
-
             FT_STATUS result;
             byte pinStates = 0;
 
@@ -420,8 +418,7 @@ namespace ComInterface
 
             for (uint i = 0; i < deviceCount; i++)
             {
-                FTDI tempDevice = new FTDI();
-                ftStatus = ftdiDevice.OpenByIndex((uint)i);
+                ftStatus = ftdiDevice.OpenByIndex(i);
                 if (FT_STATUS.FT_OK != ftStatus)
                 {
                     CloseConnection();
@@ -448,7 +445,7 @@ namespace ComInterface
             FTDI.FT_DEVICE ftDevice = FTDI.FT_DEVICE.FT_DEVICE_UNKNOWN;
             FTDI device = new FTDI();
 
-            ftStatus = device.OpenByIndex((uint)deviceIndex);
+            ftStatus = device.OpenByIndex(deviceIndex);
             ftStatus = device.GetDeviceType(ref ftDevice);
             if(FT_STATUS.FT_OK != ftStatus)
             {

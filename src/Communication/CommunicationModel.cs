@@ -389,7 +389,7 @@ namespace Communication
                                 // A bare CRLF (count 2) or a line starting with "AT" or "at" is
                                 // logged only and never completes a pending request.
                                 if (2 == rxString.Count ||
-                                    ((byte)'A' == rxString[0] || (byte)'a' == rxString[0]) && ((byte)'T' == rxString[1] || (byte)'t' == rxString[1]))
+                                    ('A' == rxString[0] || 'a' == rxString[0]) && ('T' == rxString[1] || 't' == rxString[1]))
                                 {
                                     // Handle response
                                     rxString.RemoveRange(rxString.Count - 2, 2);
@@ -472,7 +472,7 @@ namespace Communication
                                         rxString.Clear();
                                     }
                                 }
-                                else if ((byte)'+' == rxString[0] || (byte)'%' == rxString[0])
+                                else if ('+' == rxString[0] || '%' == rxString[0])
                                 {
                                     // Handle event
                                     rxString.RemoveRange(rxString.Count - 2, 2);

@@ -146,7 +146,7 @@ namespace GNSS
 			if (this.updateTimer != null)
 			{
 				this.updateTimer.Stop();
-				this.updateTimer?.Dispose();
+				this.updateTimer.Dispose();
 				this.updateTimer = null;
 			}
 		}
@@ -343,7 +343,7 @@ namespace GNSS
 					}
 					catch (Exception exception)
 					{
-						this.navView.ShowError("Error: Could not build maps link \n Exception: " + exception.Message.ToString());
+						this.navView.ShowError("Error: Could not build maps link \n Exception: " + exception.Message);
 					}
 				}
 

@@ -15,7 +15,7 @@ namespace VelmeTro.Views {
         /// </summary>
         public AboutView() {
             InitializeComponent();
-            this.labelSwVersion.Text = "Version " + this.ProductVersion.ToString();
+            this.labelSwVersion.Text = "Version " + this.ProductVersion;
 
             // Each tooltip shows the exact target a link opens, so the user can see where a click
             // leads.

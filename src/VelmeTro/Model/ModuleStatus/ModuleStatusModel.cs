@@ -282,7 +282,7 @@ namespace VelmeTro.Model.ModuleStatus
                 try
                 {
                     // The true flag marks a solicited read. Unsolicited events pass false.
-                    response = (Adrastea.CEREG.ParseResponse(atCommand, true));
+                    response = Adrastea.CEREG.ParseResponse(atCommand, true);
                 }
                 catch
                 {
@@ -312,7 +312,7 @@ namespace VelmeTro.Model.ModuleStatus
                 Adrastea.CEREG_Response response;
                 try
                 {
-                    response = (Adrastea.CEREG.ParseResponse(array[0], false));
+                    response = Adrastea.CEREG.ParseResponse(array[0], false);
                 }
                 catch
                 {

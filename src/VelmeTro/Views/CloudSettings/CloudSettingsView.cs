@@ -114,7 +114,7 @@ namespace VelmeTro.Views.CloudSettings
         public void EnableCloudSettingsView(bool enable)
         {
             // The argument is ignored, so the view is always enabled.
-            this.Enabled = (true);
+            this.Enabled = true;
         }
 
         private void btn_LoadConfigJSON_Click(object sender, EventArgs e)
@@ -175,17 +175,17 @@ namespace VelmeTro.Views.CloudSettings
 
         public string GetDeviceCertificateFullPath()
         {
-            return tb_DeviceCertificate.Text.ToString();
+            return tb_DeviceCertificate.Text;
         }
 
         public string GetPrivateKeyCertificateFullPath()
         {
-            return tb_PrivateKey.Text.ToString();
+            return tb_PrivateKey.Text;
         }
 
         public string GetRootCertificateFullPath()
         {
-            return tb_RootCA.Text.ToString();
+            return tb_RootCA.Text;
         }
 
         public string GetFirmwareFullPath()
@@ -362,7 +362,7 @@ namespace VelmeTro.Views.CloudSettings
                         // failure shows a dialog and stops.
                         JsonDocument.Parse(json_text);
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         MessageBox.Show("JSON is Not Valid. Please check the json content!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
@@ -417,7 +417,7 @@ namespace VelmeTro.Views.CloudSettings
                     {
                         JsonDocument.Parse(json_text);
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         MessageBox.Show("JSON is Not Valid. Please check the json content!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
@@ -492,7 +492,7 @@ namespace VelmeTro.Views.CloudSettings
             // SelectedIndex is used as a position in GetSupportedCloudTypeList, so this relies on
             // the combo items being filled in the same order as that list, as the CloudModel
             // setter does.
-            selectedCsModel = cloudSettingsModel.GetSupportedCloudTypeList().ToArray()[selectedIndex];
+            selectedCsModel = cloudSettingsModel.GetSupportedCloudTypeList()[selectedIndex];
             // Picking a cloud type replaces whatever is in the JSON editor with that type's
             // template, so unsaved edits are lost.
             FormControl.SetTextBoxValue(this.tb_JsonContent, selectedCsModel.JsonData);
