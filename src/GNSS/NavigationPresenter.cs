@@ -19,7 +19,7 @@ namespace GNSS
 		private const string NO_FIX_STRING = "No fix";
 		private static readonly int intervalInMs = 1000;
 
-		#region DII
+		#region Constructor
 
 
 

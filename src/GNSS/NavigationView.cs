@@ -52,7 +52,8 @@ namespace GNSS
         }
 
         public void ShowLocation(string latitude, string longitude, string altitude)
-        {            FormControl.SetControlText(textBoxLongitude, longitude);
+        {
+            FormControl.SetControlText(textBoxLongitude, longitude);
             FormControl.SetControlText(textBoxLatitude, latitude); 
             FormControl.SetControlText(textBoxAltitude, altitude);
         }

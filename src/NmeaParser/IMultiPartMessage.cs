@@ -1,10 +1,5 @@
 #region Usings
 
-using System.CodeDom.Compiler;
-using System.Xml.Serialization;
-using System.Collections.Generic;
-using NmeaParser.Nmea.Gps;
-
 
 #endregion
 
